@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+using System.Diagnostics;
+
+namespace TALRAREL.Login
+{
+  public partial class TutorialPanel : UserControl
+  {
+    private LoginForm m_loginForm;
+    private String    m_localPath;
+
+    public TutorialPanel(LoginForm loginForm)
+    {
+      try
+      {
+
+        m_loginForm = loginForm;
+        InitializeComponent();
+        browser.ScrollBarsEnabled = false;
+
+      }
+
+      // Can happen on XP (at least when running on the Mac).
+      catch
+      {
+        Debug.Assert(false);
+      }
+
+      m_localPath = Session.Instance.GetInstallPath();
+    }
+
+    public void ShowTutorial()
+    {
+      // Builds a path such as "<install>\Ux\Tutorial.html", loaded from local disk.
+      String url = m_localPath + "\\Ux\\Tutorial.html";
+
+      browser.Navigate(url);
+    }
+
+
+
+    private void browser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+    {
+      // The tutorial page signals the host through links to these exact hosts. The navigation is
+      // cancelled so nothing loads. Subdomains do not match.
+      if (e.Url.Host.ToString() == "showstatic.minenex.com")
+      {
+        e.Cancel = true;
+        m_loginForm.ShowStaticTutorial();
+      }
+      if (e.Url.Host.ToString() == "minenex.com")
+      {
+        e.Cancel = true;
+        m_loginForm.Close();
+      }
+    }
+
+
+  }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace TALRAREL.WhatsNew
+{
+    public interface IWhatsNewControl
+    {
+        void OnShow();
+    }
+
+    /// <summary>
+    /// A COM interface for native callers; keep the Guid and member order unchanged.
+    /// </summary>
+    [Guid("6F9C98C5-B3BA-4435-9E7C-687B3213FE87")]
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IWhatsNewUI
+    {
+        void ShowWhatsNew(IWhatsNewUICallback callback);
+    }
+}
