@@ -10,16 +10,6 @@ using System.IO;
 
 namespace TALRAREL
 {
-    /// <summary>
-    /// Callback to alert users of the TALRAREL sync folder tree view control for certain user actions.
-    /// </summary>
-    public interface ISyncFolderTreeCallback
-    {
-        void OnMouseEnterTreeView(SyncFolderTreeView treeview);
-        void OnMouseLeaveTreeView(SyncFolderTreeView treeview);
-        void OnTotalSizeChanged(int totalSize);
-    }
-
 	/// <summary>
 	/// Tree view with tri-state checkboxes showing the sync folder hierarchy.
 	/// </summary>

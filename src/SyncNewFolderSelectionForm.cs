@@ -22,5 +22,11 @@ namespace TALRAREL
             // Prefixed text, so an empty path shows just "Folder location: ".
             this.pathLabel.Text = "Folder location: " + newPath;
         }
+
+        private void saveButton_Click(object sender, System.EventArgs e)
+        {
+            // Each box click has already written its choice through SetIsSynced.
+            Close();
+        }
     }
 }

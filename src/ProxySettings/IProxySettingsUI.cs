@@ -16,4 +16,16 @@ namespace TALRAREL.ProxySettings
         void ForceClose();
         void Raise();
     }
+
+    /// <summary>
+    /// Implemented on the native side; the proxy dialog reports the saved settings and its close.
+    /// </summary>
+    [Guid("285C5531-C3EC-42AA-8F3F-73A827126073")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [ComVisible(true)]
+    public interface IProxySettingsUICallback
+    {
+        void SetProxySettings(String proxyType, String address, String port, String authUsername, String authPassword, bool useAuth);
+        void OnClose(String reason);
+    }
 }

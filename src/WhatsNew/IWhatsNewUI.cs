@@ -18,4 +18,16 @@ namespace TALRAREL.WhatsNew
     {
         void ShowWhatsNew(IWhatsNewUICallback callback);
     }
+
+    /// <summary>
+    /// Implemented on the native side; receives each toggle of "Don't show this again" and the close.
+    /// </summary>
+    [Guid("5C0C99FB-E73F-4FD6-B30A-E5CCC64C0866")]
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IWhatsNewUICallback
+    {
+        void OnDontShowWhatsNew(bool dontShow);
+        void OnClose();
+    }
 }
