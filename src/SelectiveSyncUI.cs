@@ -47,10 +47,11 @@ namespace TALRAREL
             // sees a normal return.
             try
             {
-                // show the sync selection form
+                // show the sync selection form; it is shown before the tree is built, so a failed
+                // build closes a real window and its OnFormClosing sends OnCancel
                 m_syncSelectionForm = new SyncSelectionForm( this );
-                m_syncSelectionForm.SetFolderHierarchy( folderInfo );
                 m_syncSelectionForm.Show();
+                m_syncSelectionForm.SetFolderHierarchy( folderInfo );
             }
             catch ( Exception e )
             { 
