@@ -9,7 +9,7 @@ namespace NativeHost
 {
     /// <summary>
     /// One folder of a tree file line: "  Name 300000 synced shared". Two spaces of indent a level,
-    /// then the folder's own byte count and its flags.
+    /// then the folder's own byte count and its flags. Lines starting with # are comments.
     /// </summary>
     public class FolderSyncInfo : IFolderSyncInfo
     {
@@ -39,7 +39,7 @@ namespace NativeHost
             List<FolderSyncInfo> open = new List<FolderSyncInfo>();
             foreach (string line in File.ReadAllLines(file))
             {
-                if (line.Trim().Length == 0)
+                if (line.Trim().Length == 0 || line.StartsWith("#"))
                 {
                     continue;
                 }
