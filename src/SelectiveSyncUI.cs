@@ -66,9 +66,10 @@ namespace TALRAREL
         /// </summary>
         public void ShowNewFolderSelectionForm(ISession session, IFolderSyncInfoList folderInfoList)
         {
+            // shown before the list is built, so each tree measures its rows in a laid-out window
             m_syncNewFolderSelectionForm = new SyncNewFolderSelectionForm();
-            m_syncNewFolderSelectionForm.SetFolderHierarchyList(folderInfoList);
             m_syncNewFolderSelectionForm.Show();
+            m_syncNewFolderSelectionForm.SetFolderHierarchyList(folderInfoList);
 
         }
 

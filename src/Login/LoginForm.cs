@@ -207,8 +207,8 @@ namespace TALRAREL.Login
                 return;
             }
             m_currentState = CurrentState.WaitingForCredentialsToBeVerified;
-            m_loginUI.Callback.SetSAMLCert(email, samlResponse);
             ShowPanel("waiting");
+            m_loginUI.Callback.SetSAMLCert(email, samlResponse);
         }
 
         public void OnSAMLEmailAddressesDifferent(string enteredEmail, string receivedEmail)

@@ -83,6 +83,7 @@ namespace ZalviRo.Tests
             Label path = Find<Label>(form, "pathLabel");
 
             Assert.Equal(new[] { "Photos", "Music" }, trees.Select(t => t.Nodes[0].Text));
+            Assert.All(trees, t => Assert.True(t.Height >= t.Nodes[0].Bounds.Height));
             trees[1].Focus();
             Assert.Equal("Folder location: " + System.IO.Path.Combine("Root", "Music"), path.Text);
             Find<Button>(form, "saveButton").Focus();
