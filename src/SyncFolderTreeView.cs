@@ -88,6 +88,7 @@ namespace TALRAREL
 
                 // release and save the check box
                 g.Save();
+                g.Dispose();
 
                 // add the image to the image list
                 m_stateImages.Images.Add(chkImage);
@@ -339,8 +340,9 @@ namespace TALRAREL
             // need to set to false for the additonal state images to work
             base.CheckBoxes = false;
 
-            // m_sized is set before the nested Refresh so that call does not resize again.
-            if (!m_sized && m_resizeToFitTree)
+            // m_sized is set before the nested Refresh so that call does not resize again. An
+            // empty tree waits for SetFolderHierarchy to add the root.
+            if (!m_sized && m_resizeToFitTree && Nodes.Count > 0)
             {
                 m_sized = true;
                 this.AdjustHeight();

@@ -89,6 +89,13 @@ namespace ZalviRo.Tests
             Find<Button>(form, "saveButton").Focus();
             Assert.Equal("Folder location: ", path.Text);
 
+            // A layout pass before the root is added leaves the fit to SetFolderHierarchy.
+            SyncFolderTreeView early = new SyncFolderTreeView { ResizeToFitTree = true };
+            form.Controls.Add(early);
+            early.PerformLayout();
+            early.SetFolderHierarchy(Tree("Music 20"));
+            Assert.Equal(early.GetRealPreferredHeight() + 2, early.Height);
+
             Find<Button>(form, "saveButton").PerformClick();
             Assert.Null(OpenForm("SyncNewFolderSelectionForm"));
         }
