@@ -217,7 +217,7 @@ namespace TALRAREL.Login
         }
 
         /// <summary>
-        /// SAMLForm also reports its own Close after a result, so only a dialog still awaited counts.
+        /// Only a dialog still awaited counts.
         /// </summary>
         public void OnSAMLDialogClosedByUser()
         {

@@ -7,6 +7,7 @@ namespace TALRAREL.Login
   {
     private LoginForm m_loginForm;
     private string    m_emailPassedIn;
+    private bool      m_closedByCode;
 
     public SAMLForm(LoginForm loginForm, String email)
     {
@@ -59,13 +60,15 @@ namespace TALRAREL.Login
           m_loginForm.OnSAMLCertReceived(emailAddress, samlResponse, samlStatusCode, samlStatusMsg);
         }
         
+        m_closedByCode = true;
         Close();
       }
     }
 
     private void SAMLForm_FormClosing(object sender, FormClosingEventArgs e)
     {
-      if (e.CloseReason == CloseReason.UserClosing)
+      // Close() from code is also reported as UserClosing, so the close after a result is told apart.
+      if (e.CloseReason == CloseReason.UserClosing && !m_closedByCode)
       {
         m_loginForm.OnSAMLDialogClosedByUser();
       }
