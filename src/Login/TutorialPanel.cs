@@ -34,6 +34,13 @@ namespace TALRAREL.Login
       // Builds a path such as "<install>\Ux\Tutorial.html", loaded from local disk.
       String url = m_localPath + "\\Ux\\Tutorial.html";
 
+      // Without a web browser control (see the constructor) the static tutorial is shown instead.
+      if (browser == null)
+      {
+        m_loginForm.ShowStaticTutorial();
+        return;
+      }
+
       browser.Navigate(url);
     }
 

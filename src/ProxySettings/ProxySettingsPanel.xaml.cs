@@ -99,8 +99,8 @@ namespace TALRAREL.ProxySettings
 
         /// <summary>
         /// Stops at the first failure and shows one message. Nothing is checked when the proxy is
-        /// off, and the credentials are checked only when auth is also on. The port only has to
-        /// parse as Int64: "8080" passes and "80a" fails.
+        /// off, and the credentials are checked only when auth is also on. The port must be a number
+        /// from 1 to 65535: "8080" passes, "80a" and "0" fail.
         /// </summary>
         private bool ValidateProxyData(ProxyData data)
         {
@@ -117,11 +117,11 @@ namespace TALRAREL.ProxySettings
                 }
 
                 // Port must be a long (TryParse checks the input and returns true if
-                // the value is numeric, without throwing an error).
+                // the value is numeric, without throwing an error) in the TCP port range.
                 long port;
-                if (Int64.TryParse(data.Port, out port) == false)
+                if (Int64.TryParse(data.Port, out port) == false || port < 1 || port > 65535)
                 {
-                    MessageBox.Show("The value of the port must be a number");
+                    MessageBox.Show("The value of the port must be a number from 1 to 65535");
                     return false;
                 }
 

@@ -80,7 +80,14 @@ namespace TALRAREL.WhatsNew
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            // Removed controls are no longer disposed with the form, so each is disposed here.
+            Control[] panels = new Control[this.Controls.Count];
+            this.Controls.CopyTo(panels, 0);
             this.Controls.Clear();
+            foreach (Control panel in panels)
+            {
+                panel.Dispose();
+            }
             base.OnFormClosing(e);
             // Every close, including from the panel's Close button, ends with the native OnClose
             // callback.
