@@ -216,15 +216,9 @@ namespace TALRAREL.Login
             ShowSAMLEmailEntry(String.Format("You entered {0}, but your workplace signed you in as {1}.", enteredEmail, receivedEmail));
         }
 
-        /// <summary>
-        /// Only a dialog still awaited counts.
-        /// </summary>
         public void OnSAMLDialogClosedByUser()
         {
-            if (m_currentState == CurrentState.WaitingForSAMLDialog)
-            {
-                BackToRequestPanel("");
-            }
+            BackToRequestPanel("");
         }
 
         public void OnLoginComplete(bool loggedIn, string message)
