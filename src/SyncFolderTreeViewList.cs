@@ -30,7 +30,7 @@ namespace TALRAREL
         {
             for (int i = 0; i < infoList.Count(); i++)
             {
-                IFolderSyncInfo synInfo = infoList.At(i);
+                IFolderSyncInfo syncInfo = infoList.At(i);
 
                 SyncFolderTreeView treeView = new SyncFolderTreeView();
                 
@@ -39,7 +39,7 @@ namespace TALRAREL
                 treeView.CheckBoxes = true;
                 treeView.ResizeToFitTree = true;
 
-                treeView.SetFolderHierarchy(synInfo);
+                treeView.SetFolderHierarchy(syncInfo);
 
                 treeView.Width = 500;
                 treeView.BorderStyle = BorderStyle.None;

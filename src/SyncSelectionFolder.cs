@@ -25,7 +25,7 @@ namespace TALRAREL
         private string m_folderName;
         private SortedDictionary<string,SyncSelectionFolder> m_children;
         private SelectionState m_state;
-        private IFolderSyncInfo m_synInfo;
+        private IFolderSyncInfo m_syncInfo;
         private SyncSelectionFolder m_parent;
         private TreeNode m_treeNode;
         List<SyncSelectionFolder> m_childPathsThatAreLocal;
@@ -41,26 +41,26 @@ namespace TALRAREL
         /// becomes SomeChildrenSelected. An unsynced parent stays Unselected even when its children
         /// are synced.
         /// </summary>
-        public SyncSelectionFolder(IFolderSyncInfo synInfo)
+        public SyncSelectionFolder(IFolderSyncInfo syncInfo)
         {
             try
             {
-                m_folderName = synInfo.FolderName();
-                m_synInfo = synInfo;
-                m_state = m_synInfo.IsSynced() ? SelectionState.AllChildrenSelected : SelectionState.Unselected;
+                m_folderName = syncInfo.FolderName();
+                m_syncInfo = syncInfo;
+                m_state = m_syncInfo.IsSynced() ? SelectionState.AllChildrenSelected : SelectionState.Unselected;
                 m_children = new SortedDictionary<string, SyncSelectionFolder>();
 
                 m_treeNode = new TreeNode(m_folderName);
                 m_treeNode.Tag = this;
                
                 m_childPathsThatAreLocal = new List<SyncSelectionFolder>();
-                m_state = m_synInfo.IsSynced() ?
+                m_state = m_syncInfo.IsSynced() ?
                     SelectionState.AllChildrenSelected :
                     SelectionState.Unselected;
 
-                for (int i = 0; i < m_synInfo.ChildFolderCount(); i++)
+                for (int i = 0; i < m_syncInfo.ChildFolderCount(); i++)
                 {
-                    IFolderSyncInfo childInfo = m_synInfo.ChildFolder(i);
+                    IFolderSyncInfo childInfo = m_syncInfo.ChildFolder(i);
                     SyncSelectionFolder child = AddChild(new SyncSelectionFolder(childInfo));
                     // Null means the child was rejected by AddChild, so it takes no part in the
                     // state.
@@ -92,9 +92,9 @@ namespace TALRAREL
                 }
 
                 // set the icon
-                if (m_synInfo.IsReadOnly())
+                if (m_syncInfo.IsReadOnly())
                 {
-                    if (m_synInfo.IsLocal() || m_synInfo.HasLocalFileContent() || m_synInfo.HasLocalChildFolders())
+                    if (m_syncInfo.IsLocal() || m_syncInfo.HasLocalFileContent() || m_syncInfo.HasLocalChildFolders())
                     {
                         m_treeNode.ImageKey = "localcontent";
                     }
@@ -103,7 +103,7 @@ namespace TALRAREL
                         m_treeNode.ImageKey = "readonly";
                     }
                 }
-                else if (m_synInfo.IsShared())
+                else if (m_syncInfo.IsShared())
                 {
                     m_treeNode.ImageKey = "shared";
                 }
@@ -189,7 +189,7 @@ namespace TALRAREL
             if (m_state != SelectionState.Unselected &&
                 !IsLocal)
             {
-                size += m_synInfo.BytesThisFolder();
+                size += m_syncInfo.BytesThisFolder();
 
                 foreach (KeyValuePair<string, SyncSelectionFolder> child in m_children)
                 {
@@ -221,7 +221,7 @@ namespace TALRAREL
         {
             get
             {
-                return m_synInfo.IsShared();
+                return m_syncInfo.IsShared();
             }
         }
 
@@ -229,7 +229,7 @@ namespace TALRAREL
         {
             get
             {
-                return m_synInfo.IsLocal();
+                return m_syncInfo.IsLocal();
             }
         }
 
@@ -237,7 +237,7 @@ namespace TALRAREL
         {
             get
             {
-                return m_synInfo.HasLocalFileContent();
+                return m_syncInfo.HasLocalFileContent();
             }
         }
 
@@ -245,7 +245,7 @@ namespace TALRAREL
         {
             get
             {
-                return m_synInfo.LocalPath();
+                return m_syncInfo.LocalPath();
             }
         }
 
@@ -445,15 +445,15 @@ namespace TALRAREL
             {
                 case SelectionState.AllChildrenSelected:
                     m_treeNode.StateImageIndex = 1;
-                    m_synInfo.SetIsSynced(true);
+                    m_syncInfo.SetIsSynced(true);
                     break;
                 case SelectionState.SomeChildrenSelected:
                     m_treeNode.StateImageIndex = 2;
-                    m_synInfo.SetIsSynced(true);
+                    m_syncInfo.SetIsSynced(true);
                     break;
                 case SelectionState.Unselected:
                     m_treeNode.StateImageIndex = 0;
-                    m_synInfo.SetIsSynced(false);
+                    m_syncInfo.SetIsSynced(false);
                     break;
             }
             return;

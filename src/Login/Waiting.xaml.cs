@@ -26,10 +26,10 @@ namespace TALRAREL.Login
       m_loginForm = loginForm;
 
         // The pack URI depends on the assembly name and on the GIF being embedded as a resource.
-        System.Uri customUriMod = new System.Uri(@"pack://application:,,,/ZalviRo;component/Images/RoundGreenProgress.gif", UriKind.Absolute);
+        System.Uri gifUri = new System.Uri(@"pack://application:,,,/ZalviRo;component/Images/RoundGreenProgress.gif", UriKind.Absolute);
 
 
-        m_gifImage = new GifImage(customUriMod);
+        m_gifImage = new GifImage(gifUri);
         m_gifImage.Width = 31;
         m_gifImage.Height = 31;
 

@@ -46,10 +46,10 @@ namespace TALRAREL.ProxySettings
         private void EnableFields()
         {
             bool proxyOn = (this.useProxySettings.IsChecked.GetValueOrDefault() == true);
-            bool username = (this.proxyAuthCheckBox.IsChecked.GetValueOrDefault() == true);
+            bool authOn = (this.proxyAuthCheckBox.IsChecked.GetValueOrDefault() == true);
             if ( proxyOn == false )
             {
-                username = false;
+                authOn = false;
             }
             this.addressLabel.IsEnabled = proxyOn;
             this.addressTextBox.IsEnabled = proxyOn;
@@ -57,10 +57,10 @@ namespace TALRAREL.ProxySettings
             this.portTextBox.IsEnabled = proxyOn;
             this.proxyAuthCheckBox.IsEnabled = proxyOn;
 
-            this.usernameLabel.IsEnabled = username;
-            this.usernameTextBox.IsEnabled = username;
-            this.passwordLabel.IsEnabled = username;
-            this.passwordTextBox.IsEnabled = username;
+            this.usernameLabel.IsEnabled = authOn;
+            this.usernameTextBox.IsEnabled = authOn;
+            this.passwordLabel.IsEnabled = authOn;
+            this.passwordTextBox.IsEnabled = authOn;
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace TALRAREL.WhatsNew
     {
         WhatsNewUI m_whatsNewUI;
         List<string> m_panelNames;
-        WhatsNewPanel m_WhatsNewPanel;
+        WhatsNewPanel m_whatsNewPanel;
 
         public WhatsNewForm(WhatsNewUI whatsNewUI)
         {
@@ -17,10 +17,10 @@ namespace TALRAREL.WhatsNew
             m_panelNames = new List<string>();
             InitializeComponent();
 
-            m_WhatsNewPanel = new WhatsNewPanel(this);
+            m_whatsNewPanel = new WhatsNewPanel(this);
             // The host's Name is the key ShowPanel looks up with IndexOfKey, so both calls must
             // use the same string.
-            CreatePanel(m_WhatsNewPanel, "whatsNewPanel");
+            CreatePanel(m_whatsNewPanel, "whatsNewPanel");
             ShowPanel("whatsNewPanel");
         }
 
