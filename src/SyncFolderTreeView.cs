@@ -186,7 +186,7 @@ namespace TALRAREL
         {
             m_rootFolderSyncInfo = info;
 
-            // build the TreeNode hierarcht
+            // build the TreeNode hierarchy
 
             try
             {
@@ -356,10 +356,9 @@ namespace TALRAREL
         {
             if (m_resizeToFitTree)
             {
-                int i = GetRealPreferredHeight();
                 // Two pixels are added below the last displayed row: a bottom of 180 gives Height
                 // 182.
-                this.Height = i + 2;
+                this.Height = GetRealPreferredHeight() + 2;
             }
         }
 

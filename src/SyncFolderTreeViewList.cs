@@ -46,8 +46,7 @@ namespace TALRAREL
                 treeView.Margin = new Padding( 0, 0, 0, 1 );
                 // The height comes from the preferred size after the hierarchy is loaded, so each
                 // tree is as tall as its content. Dock Fill then stretches it to the column width.
-                Size size = treeView.GetPreferredSize(new Size(0, 0));
-                treeView.Height = size.Height;
+                treeView.Height = treeView.GetPreferredSize(Size.Empty).Height;
                 
                 treeView.Dock = DockStyle.Fill;
 

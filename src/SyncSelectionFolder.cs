@@ -1,4 +1,3 @@
-using TALRAREL;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
@@ -54,9 +53,6 @@ namespace TALRAREL
                 m_treeNode.Tag = this;
                
                 m_childPathsThatAreLocal = new List<SyncSelectionFolder>();
-                m_state = m_syncInfo.IsSynced() ?
-                    SelectionState.AllChildrenSelected :
-                    SelectionState.Unselected;
 
                 for (int i = 0; i < m_syncInfo.ChildFolderCount(); i++)
                 {

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using TALRAREL.ProxySettings;
 
 namespace TALRAREL.Login
 {

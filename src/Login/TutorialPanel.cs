@@ -50,12 +50,12 @@ namespace TALRAREL.Login
     {
       // The tutorial page signals the host through links to these exact hosts. The navigation is
       // cancelled so nothing loads. Subdomains do not match.
-      if (e.Url.Host.ToString() == "showstatic.minenex.com")
+      if (e.Url.Host == "showstatic.minenex.com")
       {
         e.Cancel = true;
         m_loginForm.ShowStaticTutorial();
       }
-      if (e.Url.Host.ToString() == "minenex.com")
+      if (e.Url.Host == "minenex.com")
       {
         e.Cancel = true;
         m_loginForm.Close();
